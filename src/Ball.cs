@@ -10,6 +10,8 @@ namespace CatShooting
     class Ball
     {
         protected System.Drawing.Image img;
+        // Loaded once and shared by every ball, so spawning loads and leaks no image.
+        static readonly System.Drawing.Image ballImg = System.Drawing.Image.FromFile("./ball.png");
         public System.Numerics.Vector2 pos;
         public System.Numerics.Vector2 size;
         enum State
@@ -26,7 +28,7 @@ namespace CatShooting
             Random random = new Random();
             // Next(3, 9) excludes the upper bound, so normal balls move 3 to 8 pixels per update.
             speed=random.Next(3, 9);
-            img= System.Drawing.Image.FromFile("./ball.png");
+            img= ballImg;
         }
         public virtual void Hit()
         {

@@ -26,8 +26,8 @@ namespace CatShooting
         }
         public void Draw(PaintEventArgs e)
         {
-            // A new brush is made for every bullet on every paint.
-            var brush = new System.Drawing.SolidBrush(System.Drawing.Color.Orange);
+            // The shared stock brush, so no brush is made or left undisposed per paint.
+            var brush = System.Drawing.Brushes.Orange;
             e.Graphics.FillEllipse(brush, pos.X-radius, pos.Y-radius, radius*2, radius*2);
         }
     }

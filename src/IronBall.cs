@@ -6,9 +6,10 @@ namespace CatShooting
     /// </summary>
     class IronBall:Ball
     {
+        static readonly System.Drawing.Image ironImg = System.Drawing.Image.FromFile("./ironBall.png");
         public IronBall()
         {
-            img= System.Drawing.Image.FromFile("./ironBall.png");
+            img= ironImg;
             speed = 10;
         }
         /// <summary>
