@@ -22,7 +22,7 @@ namespace CatShooting
         public void Draw(PaintEventArgs e)
         {
             // The damaged image is shown for the whole stun.
-            System.Drawing.Image drawImg=(int)state==(int)State.Move ? img:damagedImg;
+            System.Drawing.Image drawImg=state==State.Move ? img:damagedImg;
             e.Graphics.DrawImage(drawImg, pos.X-size.X/2, pos.Y-size.Y/2, size.X, size.Y);
         }
         public void Update(int mousePosY)
