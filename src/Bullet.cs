@@ -27,8 +27,7 @@ namespace CatShooting
         public void Draw(PaintEventArgs e)
         {
             // The shared stock brush, so no brush is made or left undisposed per paint.
-            var brush = System.Drawing.Brushes.Orange;
-            e.Graphics.FillEllipse(brush, pos.X-radius, pos.Y-radius, radius*2, radius*2);
+            e.Graphics.FillEllipse(System.Drawing.Brushes.Orange, pos.X-radius, pos.Y-radius, radius*2, radius*2);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Numerics;
 using System.Windows.Forms;
 
 namespace CatShooting
@@ -73,9 +72,7 @@ namespace CatShooting
             {
                 foreach (var bullet in bullets)
                 {
-                    Vector2 ballPos = ball.pos;
-                    Vector2 bulletPos = bullet.pos;
-                    float distance = (ballPos - bulletPos).Length();
+                    float distance = (ball.pos - bullet.pos).Length();
                     // Balls are treated as circles using half their width; a shrinking ball gets a
                     // smaller hit radius each update.
                     if (distance<=ball.size.X/2+bullet.radius)
@@ -101,9 +98,7 @@ namespace CatShooting
                 {
                     continue;
                 }
-                Vector2 ballPos = ball.pos;
-                Vector2 shipPos = ship.pos;
-                float distance = (ballPos - shipPos).Length();
+                float distance = (ball.pos - ship.pos).Length();
                 // The ship also counts as a circle of half its 220 width, i.e. radius 110.
                 if (distance <= ball.size.X / 2 + ship.size.X / 2)
                 {
